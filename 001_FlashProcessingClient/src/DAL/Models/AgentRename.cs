@@ -1,0 +1,7 @@
+namespace Flash.Processing.Client.DAL.Models
+{
+    public class AgentRename
+    {
+        public string Name { get; set; }
+    }
+}
