@@ -14,37 +14,34 @@ namespace Flash.Processing.Client.UI
         [STAThread]
         public static void Main()
         {
-            Program.logger.Info("Application Started");
+            logger.Info("Application Started");
 
             // Upgrade copies user settings saved by an earlier version. A new version starts with
             // the flag false, so this runs once per version and the saved flag stops later runs
             // from repeating it.
             if (!Properties.Settings.Default.SettingsUpdated)
             {
-                Flash.Processing.Client.UI.Properties.Settings.Default.Upgrade();
-                Flash.Processing.Client.UI.Properties.Settings.Default.SettingsUpdated = true;
-                Flash.Processing.Client.UI.Properties.Settings.Default.Save();
+                Properties.Settings.Default.Upgrade();
+                Properties.Settings.Default.SettingsUpdated = true;
+                Properties.Settings.Default.Save();
             }
 
             // The shared assembly keeps its own settings store, so it needs its own one-time
             // upgrade.
-            if (!Flash.Processing.Shared.Properties.Settings.Default.SettingsUpdated)
+            if (!Shared.Properties.Settings.Default.SettingsUpdated)
             {
-                Flash.Processing.Shared.Properties.Settings.Default.Upgrade();
-                Flash.Processing.Shared.Properties.Settings.Default.SettingsUpdated = true;
-                Flash.Processing.Shared.Properties.Settings.Default.Save();
+                Shared.Properties.Settings.Default.Upgrade();
+                Shared.Properties.Settings.Default.SettingsUpdated = true;
+                Shared.Properties.Settings.Default.Save();
             }
 
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
-            {
-                // The key is copied once at start-up, so later changes to the setting do not reach
-                // the action through this line.
-                Shared.Actions.RemoveBackgroundAction.Action.BackgroundRemovalApiKey = Properties.Settings.Default.BackgroundRemovalApiKey;
-                Application.Run(new frmMain());
-            }
+            // The key is copied once at start-up, so later changes to the setting do not reach
+            // the action through this line.
+            RemoveBackgroundAction.Action.BackgroundRemovalApiKey = Properties.Settings.Default.BackgroundRemovalApiKey;
+            Application.Run(new frmMain());
         }
-
     }
 }
