@@ -51,13 +51,13 @@ namespace Flash.Processing.Client.UI
         /// Percentage is always 0. Handlers must read the report from UserState. This throws unless
         /// WorkerReportsProgress is true.
         /// </summary>
-        public void ReportProgress(ProgressReport p1)
+        public void ReportProgress(ProgressReport progressReport)
         {
-            this.worker.ReportProgress(0, p1);
+            this.worker.ReportProgress(0, progressReport);
         }
-        public void ReportProgress(AgentRename p1)
+        public void ReportProgress(AgentRename agentRename)
         {
-            this.worker.ReportProgress(0, p1);
+            this.worker.ReportProgress(0, agentRename);
         }
         /// <summary>
         /// This throws if a run is still in progress, so check IsBusy first.
