@@ -54,6 +54,7 @@ namespace AgentServer
                     {
                         var image = new MemoryStream();
                         context.Request.InputStream.CopyTo(image);
+                        image.Position = 0;
 
                         // A copy with alpha, as libgdiplus keys no colour out of one without.
                         using (var bitmap = new Bitmap(Image.FromStream(image)))
